@@ -1,0 +1,8 @@
+using System;
+
+namespace Dordaren.SsrsUtility.Core
+{
+  public class MissingArgumentException : Exception
+  {
+  }
+}
